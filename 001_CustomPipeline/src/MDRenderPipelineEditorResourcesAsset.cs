@@ -1,0 +1,10 @@
+namespace CustomPipeline
+{
+    /// <summary>
+    /// Concrete subclass of MDRenderPipelineEditorResources; it adds no members, so every field and
+    /// behaviour is the base's.
+    /// </summary>
+    public class MDRenderPipelineEditorResourcesAsset : MDRenderPipelineEditorResources
+    {
+    }
+}
